@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using Xamarin.Forms;
+using evdedex.Vigil;
+using System.Net.Http;
+using evdedex.Models;
+using Newtonsoft.Json;
+using evdedex.ViewModels;
+using Xamarin.Forms.Xaml;
+
+namespace evdedex.Views
+{
+    public partial class NewsPage : ContentPage
+    {
+        public NewsPage()
+        {
+            InitializeComponent();
+            // Not awaited: the constructor returns at once, and the list fills in later when the
+            // response arrives.
+            GetNews();
+        }
+        public async void GetNews()
+        {
+            HttpClient clint = new HttpClient();
+            string abc = await clint.GetStringAsync("http://app-portal.example/api/newsmore");
+            // The response must be a JSON array; each element maps onto News by property name.
+            List<News> titles = JsonConvert.DeserializeObject<List<News>>(abc);
+            EvdedexNews.ItemsSource = titles;
+            clint.Dispose();
+        }
+        async void GetOneNews()
+        {
+            HttpClient clint = new HttpClient();
+            string abc = await clint.GetStringAsync("http://app-portal.example/api/newstop");
+            List<NewsOne> titles = JsonConvert.DeserializeObject<List<NewsOne>>(abc);
+            // The whole list becomes the layout's binding context, not a single item.
+            ssout.BindingContext = titles;
+            clint.Dispose();
+        }
+    }
+}
