@@ -8,7 +8,6 @@ using Xamarin.Forms;
 using evdedex.Services;
 using Newtonsoft.Json;
 using evdedex.Helpers;
-using Android.Util;
 using evdedex.Models;
 using System.Windows.Input;
 

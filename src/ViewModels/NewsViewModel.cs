@@ -8,7 +8,6 @@ using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
-using evdedex.Droid;
 using evdedex.Helpers;
 using LinqToTwitter.OAuth;
 using LinqToTwitter;

@@ -3,7 +3,6 @@ using evdedex.Services;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Input;
-using evdedex.Resx;
 using Xamarin.Forms;
 using Plugin.Connectivity;
 using System.Runtime.CompilerServices;

@@ -1,5 +1,4 @@
 using evdedex.Models;
-using evdedex.Resx;
 using evdedex.Services;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
-using evdedex.Vigil;
 using System.Net.Http;
 using evdedex.Models;
 using Newtonsoft.Json;
