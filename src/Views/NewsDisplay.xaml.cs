@@ -193,8 +193,8 @@ namespace evdedex.Views
             }
             else
             {
-                // This uses index 0, the same link as NSDLink_Tapped.
-                Device.OpenUri(new Uri(newsView.ButtonLinksVM[0].link));
+                // Index 7 holds the Vehicle Indent link.
+                Device.OpenUri(new Uri(newsView.ButtonLinksVM[7].link));
 
             }
         }
@@ -212,7 +212,7 @@ namespace evdedex.Views
         }
         async void Register_Clk(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new NewUserPage());
+            await Navigation.PushAsync(new GenerateOTP());
 
         }
         /// <summary>
@@ -220,7 +220,7 @@ namespace evdedex.Views
         /// </summary>
         async void Register_Click(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new NewUserPage());
+            await Navigation.PushAsync(new GenerateOTP());
         }
         async void Twit_Click(object sender, EventArgs e)
         {

@@ -1,0 +1,33 @@
+using System;
+using evdedex.Helpers;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace evdedex.Views
+{
+    /// <summary>
+    /// What sign-in shows: one button a section.
+    /// </summary>
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class MenuPage : ContentPage
+    {
+        public MenuPage()
+        {
+            InitializeComponent();
+            welcome.Text = "Welcome, " + Settings.Uname;
+        }
+
+        /// <summary>
+        /// Ends the session, clearing what LogInClass clears, and shows the news home again.
+        /// </summary>
+        void Logout_Clicked(object sender, EventArgs e)
+        {
+            Settings.Uname = "";
+            Settings.Uidno = "";
+            Settings.MobNo = "";
+            Settings.AccessToken = "";
+            Settings.Emailaddr = "";
+            Application.Current.MainPage = new NavigationPage(new NewsDisplay());
+        }
+    }
+}
