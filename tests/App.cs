@@ -1,0 +1,40 @@
+using evdedex.Helpers;
+using Device;
+using Xunit;
+
+/// <summary>Starts the app on the phone stand-in, as a member would find it.</summary>
+public static class App
+{
+    /// <summary>A fresh server state and a phone past the splash, on the news home.</summary>
+    public static Phone Home()
+    {
+        ServerFixture.Reset();
+        Settings.AccessToken = Settings.Uname = Settings.Uidno = Settings.MobNo = Settings.Emailaddr = "";
+        Settings.myIntList = new List<string>();
+        var phone = new Phone();
+        phone.Await("Annual sports meet");
+        return phone;
+    }
+
+    /// <summary>Signs in from the home with the captcha the server issued.</summary>
+    public static string SignIn(Phone phone, string uid, string password)
+    {
+        phone.Do("tap Signin");
+        var until = DateTime.UtcNow.AddSeconds(10);
+        while (!Backend.Captchas.ContainsKey(Settings.CaptchaCode) && DateTime.UtcNow < until)
+            phone.Do("wait 0.2");
+        phone.Do("type UserName " + uid);
+        phone.Do("type Password " + password);
+        phone.Do("type CaptchaText " + Backend.Captchas[Settings.CaptchaCode]);
+        phone.Do("tap Login");
+        return phone.Await("== ");
+    }
+
+    public static Phone Member(string uid, string password)
+    {
+        var phone = Home();
+        SignIn(phone, uid, password);
+        phone.Await("== MenuPage");
+        return phone;
+    }
+}
