@@ -13,5 +13,21 @@ namespace evdedex.Services
             var sent = await ApiCall.GetAsync<string>("sendsms/?mobno=" + Uri.EscapeDataString(mobile ?? "") + "&msg=" + Uri.EscapeDataString(text ?? ""));
             return sent == "OTPOK" ? sent : null;
         }
+
+        /// <summary>
+        /// Keeps the code on the server for the signed-in member for eight minutes.
+        /// </summary>
+        public Task<string> GetSaveOtpAsync(int otp)
+        {
+            return ApiCall.GetAsync<string>("saveotp/?otp=" + otp);
+        }
+
+        /// <summary>
+        /// "OK" when the typed code is the one saved and still valid.
+        /// </summary>
+        public Task<string> GetCheckSaveAsync(string otp)
+        {
+            return ApiCall.GetAsync<string>("checkotp/?otp=" + Uri.EscapeDataString(otp ?? ""));
+        }
     }
 }

@@ -17,6 +17,16 @@ namespace evdedex.Views
             welcome.Text = "Welcome, " + Settings.Uname;
         }
 
+        async void Ummeed_Clicked(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new EummedPage());
+        }
+
+        async void Notifications_Clicked(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new NotificationPage());
+        }
+
         /// <summary>
         /// Ends the session, clearing what LogInClass clears, and shows the news home again.
         /// </summary>

@@ -126,13 +126,15 @@ public class Phone
             shownEvents = string.Concat(events.Select(e => e + "\n"));
             events.Clear();
         }
-        return shownEvents + Screen();
+        return last = shownEvents + Screen();
     }
 
-    /// <summary>Lets the phone run until the screen (with what it showed) holds the text.</summary>
+    string last = "";
+
+    /// <summary>Lets the phone run until the screen (with what it showed since the last command) holds the text.</summary>
     public string Await(string text, int seconds = 20)
     {
-        var screen = "";
+        var screen = last;
         var until = DateTime.UtcNow.AddSeconds(seconds);
         while (DateTime.UtcNow < until)
         {
