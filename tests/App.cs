@@ -5,10 +5,11 @@ using Xunit;
 /// <summary>Starts the app on the phone stand-in, as a member would find it.</summary>
 public static class App
 {
-    /// <summary>A fresh server state and a phone past the splash, on the news home.</summary>
-    public static Phone Home()
+    /// <summary>A phone past the splash, on the news home; by default on a fresh server state.</summary>
+    public static Phone Home(bool fresh = true)
     {
-        ServerFixture.Reset();
+        if (fresh)
+            ServerFixture.Reset();
         Settings.AccessToken = Settings.Uname = Settings.Uidno = Settings.MobNo = Settings.Emailaddr = "";
         Settings.myIntList = new List<string>();
         var phone = new Phone();
@@ -30,9 +31,9 @@ public static class App
         return phone.Await("== ");
     }
 
-    public static Phone Member(string uid, string password)
+    public static Phone Member(string uid, string password, bool fresh = true)
     {
-        var phone = Home();
+        var phone = Home(fresh);
         SignIn(phone, uid, password);
         phone.Await("== MenuPage");
         return phone;

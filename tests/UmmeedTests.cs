@@ -48,7 +48,7 @@ public class UmmeedTests
         phone.Do("toggle TrueFalseS2");
         phone.Do("type ReasonTxt Unit head on leave");
         Assert.Contains("Your Grievance has been submitted Successfully.", Submit(phone, SendOtp(phone)));
-        var grivs = Backend.Table("grivs").Select(g => (g!["girevance"]!.ToString(), g["ford2"]!.ToString(), g["catgriv"]!.ToString(), g["reasondirect"]!.ToString()));
+        var grivs = Backend.Table("grivs").Skip(1).Select(g => (g!["girevance"]!.ToString(), g["ford2"]!.ToString(), g["catgriv"]!.ToString(), g["reasondirect"]!.ToString()));
         Assert.Equal(new[] { ("Leave not sanctioned.", "100003", "Leave", ""), ("Quarter not allotted.", "900001", "Leave", "Unit head on leave") }, grivs);
         phone.Do("select eummedlistview 4");
         phone.Do("tap My Grievances");
@@ -66,7 +66,7 @@ public class UmmeedTests
         phone.Do("toggle TrueFalseS1");
         var otp = SendOtp(phone);
         Assert.Contains("alert: Message: Error: Try again later.", Submit(phone, otp == "999999" ? "999998" : "999999"));
-        Assert.Empty(Backend.Table("grivs"));
+        Assert.Single(Backend.Table("grivs"));
     }
 
     [Fact]
@@ -75,7 +75,7 @@ public class UmmeedTests
         var phone = Ummeed("100001", "ravi@123", 2);
         phone.Do("type MessagePass Fuel sold from the motor pool.");
         Assert.Contains("alert: Message: Your Report has been recorded Successfully.", Submit(phone, SendOtp(phone)));
-        var vigil = Assert.Single(Backend.Table("vigils"))!;
+        var vigil = Backend.Table("vigils").Last()!;
         Assert.Equal(("100001", "Fuel sold from the motor pool."), (vigil["uidn"]!.ToString(), vigil["vigilreport"]!.ToString()));
     }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using evdedex.Models;
@@ -77,6 +78,81 @@ namespace evdedex.Services
         public Task<string> PostFeedbackAsync(object feedback)
         {
             return ApiCall.PostAsync("feedbacksave/", feedback);
+        }
+
+        /// <summary>
+        /// The members whose grievances are addressed to the signed-in officer.
+        /// </summary>
+        public Task<List<GrivNameList>> GetGrivToMeAsync()
+        {
+            return ApiCall.GetAsync<List<GrivNameList>>("grivtome/");
+        }
+
+        /// <summary>
+        /// The complainant's grievances with every reply and forward on them.
+        /// </summary>
+        public Task<List<GrivDetails>> GetGrivDetailsAsync(string uid)
+        {
+            return ApiCall.GetAsync<List<GrivDetails>>("grivdetails/?uid=" + Uri.EscapeDataString(uid));
+        }
+
+        /// <summary>
+        /// A reply, forward or resolution of a grievance.
+        /// </summary>
+        public Task<string> PostGrievanceSaveAsync(GrievanceSave action)
+        {
+            return ApiCall.PostAsync("grivaction/", action);
+        }
+
+        public Task<List<SearchOfficerforGriv>> GetSearchOfficerAsync(string text)
+        {
+            return ApiCall.GetAsync<List<SearchOfficerforGriv>>("searchofficer/?text=" + Uri.EscapeDataString(text));
+        }
+
+        public Task<List<GrivSumma>> GetGrivSummasAsync()
+        {
+            return ApiCall.GetAsync<List<GrivSumma>>("grivsummary/");
+        }
+
+        public Task<List<GrivSearch>> GetGrivSearchAsync(string text)
+        {
+            return ApiCall.GetAsync<List<GrivSearch>>("grivsearch/?text=" + Uri.EscapeDataString(text));
+        }
+
+        public Task<List<GrivMonthWise>> GetGrivMonthWiseAsync(string year)
+        {
+            return ApiCall.GetAsync<List<GrivMonthWise>>("grivmonthwise/?year=" + Uri.EscapeDataString(year));
+        }
+
+        public Task<List<GrivNameListAdmin>> GetAdminGrivMonthAsync(string flag, string month, string year)
+        {
+            return ApiCall.GetAsync<List<GrivNameListAdmin>>("grivadminmonth/?flag=" + Uri.EscapeDataString(flag ?? "") + "&month=" + Uri.EscapeDataString(month ?? "") + "&year=" + Uri.EscapeDataString(year ?? ""));
+        }
+
+        /// <summary>
+        /// The complainants whose grievances nobody has answered yet.
+        /// </summary>
+        public Task<List<GrivNameListAdmin>> GetUnreadAdminGrivAsync()
+        {
+            return ApiCall.GetAsync<List<GrivNameListAdmin>>("grivunread/");
+        }
+
+        public Task<string> GetRefreshPendingGrivListAsync()
+        {
+            return ApiCall.GetAsync<string>("grivpendingrefresh/");
+        }
+
+        /// <summary>
+        /// The officers with their count of unresolved grievances.
+        /// </summary>
+        public Task<List<GrivPendingOfficer>> GetPendingGrivListAsync()
+        {
+            return ApiCall.GetAsync<List<GrivPendingOfficer>>("grivpending/");
+        }
+
+        public Task<List<GrivNameList>> GetGrivForUnitHeadAsync(string uid)
+        {
+            return ApiCall.GetAsync<List<GrivNameList>>("grivforunithead/?uid=" + Uri.EscapeDataString(uid ?? ""));
         }
     }
 }

@@ -27,6 +27,16 @@ namespace evdedex.Views
             await Navigation.PushAsync(new NotificationPage());
         }
 
+        async void GrievancesToMe_Clicked(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new GrivListUser());
+        }
+
+        async void Dashboard_Clicked(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new TotalCountView());
+        }
+
         /// <summary>
         /// Ends the session, clearing what LogInClass clears, and shows the news home again.
         /// </summary>
