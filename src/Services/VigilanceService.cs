@@ -24,5 +24,29 @@ namespace evdedex.Services
         {
             return ApiCall.GetAsync<List<vigilReplydis>>("vigilreplydis/?toid=" + Uri.EscapeDataString(toid ?? "") + "&fmid=" + Uri.EscapeDataString(fmid ?? ""));
         }
+
+        /// <summary>
+        /// A message to one member.
+        /// </summary>
+        public Task<string> PostMessageSaveonlyAsync(MessagetoUserOnly message)
+        {
+            return ApiCall.PostAsync("messageuser/", message);
+        }
+
+        /// <summary>
+        /// A message to all.
+        /// </summary>
+        public Task<string> PostMessageSaveAsync(MessagetoUserService message)
+        {
+            return ApiCall.PostAsync("messageall/", message);
+        }
+
+        /// <summary>
+        /// The messages to the signed-in member or to all, newest first.
+        /// </summary>
+        public Task<List<InboxMsg>> GetInboxMsgAsync()
+        {
+            return ApiCall.GetAsync<List<InboxMsg>>("inbox/");
+        }
     }
 }

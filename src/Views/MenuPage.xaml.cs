@@ -37,6 +37,16 @@ namespace evdedex.Views
             await Navigation.PushAsync(new TotalCountView());
         }
 
+        async void HarassmentReports_Clicked(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new WomenHarasAdminPage());
+        }
+
+        async void Inbox_Clicked(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new InboxMsgView());
+        }
+
         /// <summary>
         /// Ends the session, clearing what LogInClass clears, and shows the news home again.
         /// </summary>
