@@ -38,4 +38,13 @@ public static class App
         phone.Await("== MenuPage");
         return phone;
     }
+
+    /// <summary>Fills the home's ex-servicemen's form and submits it.</summary>
+    public static string ExmanForm(Phone phone)
+    {
+        foreach (var command in new[] { "type ppono PPO-7781", "type nnam Hari Lal", "type ranklast Head Constable", "type unitlast 14 Bn",
+                     "type dofr 31/7/2019", "type dofbirth 12/7/1959", "type mmob 9000000077", "type grivreport Pension not revised." })
+            phone.Do(command);
+        return phone.Do("tap Submit");
+    }
 }

@@ -112,10 +112,7 @@ public class PublicScreenTests
         phone.Do("tap Ex-Serviceman Corner");
         Assert.Contains("label: Fill in every field; dates as dd/mm/yyyy.", phone.Do("tap Submit"));
         Assert.Empty(Backend.Table("exmangrivs"));
-        foreach (var command in new[] { "type ppono PPO-7781", "type nnam Hari Lal", "type ranklast Head Constable", "type unitlast 14 Bn",
-                     "type dofr 31/7/2019", "type dofbirth 12/7/1959", "type mmob 9000000077", "type grivreport Pension not revised." })
-            phone.Do(command);
-        Assert.Contains("alert: Message: Your Grievance has been submitted Successfully.", phone.Do("tap Submit"));
+        Assert.Contains("alert: Message: Your Grievance has been submitted Successfully.", App.ExmanForm(phone));
         var griv = Assert.Single(Backend.Table("exmangrivs"))!;
         Assert.Equal(("PPO-7781", "Pension not revised."), (griv["ppono"]!.ToString(), griv["grivreport"]!.ToString()));
     }

@@ -162,6 +162,7 @@ namespace evdedex.ViewModels
             {
                 _slno = value;
                 OnPropertyChanged("Slno");
+                Task.Run(async () => await ExmanReplyDisAsync());
             }
         }
         public string Mobile

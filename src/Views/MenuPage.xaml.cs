@@ -47,6 +47,16 @@ namespace evdedex.Views
             await Navigation.PushAsync(new InboxMsgView());
         }
 
+        async void ExmanGrievances_Clicked(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new ExmanGrivPage());
+        }
+
+        async void ExmanSummary_Clicked(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new ExmanGrivSummaryView());
+        }
+
         /// <summary>
         /// Ends the session, clearing what LogInClass clears, and shows the news home again.
         /// </summary>
