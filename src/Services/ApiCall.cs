@@ -44,6 +44,18 @@ namespace evdedex.Services
         }
 
         /// <summary>
+        /// GETs BaseApiAddress + address for its status alone.
+        /// </summary>
+        public static async Task<HttpStatusCode> GetStatusAsync(string address)
+        {
+            using (var client = NewClient())
+            {
+                var responses = await client.GetAsync(Contacts.BaseApiAddress + address);
+                return responses.StatusCode;
+            }
+        }
+
+        /// <summary>
         /// POSTs the model as JSON: "OK" on a success status, else null.
         /// </summary>
         public static async Task<string> PostAsync(string address, object model)

@@ -19,7 +19,7 @@ namespace evdedex.Services
             client.DefaultRequestHeaders.TryAddWithoutValidation("Accept", "application/json");
             client.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent", "Mozilla/5.0 (Windows NT 6.2; WOW64; rv:19.0) Gecko/20100101 Firefox/19.0");
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", accessToken);
-            var responses = await client.GetAsync(Contacts.BaseApiAddress + "/deputationcircular");
+            var responses = await client.GetAsync(Contacts.BaseApiAddress + "deputationcircular");
             // Only 401 returns early; any other failure status still has its body read and parsed
             // below.
             if (!responses.IsSuccessStatusCode)
@@ -55,7 +55,7 @@ namespace evdedex.Services
             client.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent", "Mozilla/5.0 (Windows NT 6.2; WOW64; rv:19.0) Gecko/20100101 Firefox/19.0");
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", accessToken);
             // adds is appended without encoding, so it must already be valid in a query string.
-            var responses = await client.GetAsync(Contacts.BaseApiAddress + "/depuelicheck/?refdepu=" + adds);
+            var responses = await client.GetAsync(Contacts.BaseApiAddress + "depuelicheck/?refdepu=" + adds);
             if (!responses.IsSuccessStatusCode)
             {
                 if (responses.StatusCode == System.Net.HttpStatusCode.Unauthorized)

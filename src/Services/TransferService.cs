@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
+using evdedex.Models;
 
 namespace evdedex.Services
 {
@@ -28,6 +30,30 @@ namespace evdedex.Services
         public Task<string> GetCheckSaveAsync(string otp)
         {
             return ApiCall.GetAsync<string>("checkotp/?otp=" + Uri.EscapeDataString(otp ?? ""));
+        }
+
+        public Task<List<Unitname>> GetUnitNameAsync()
+        {
+            return ApiCall.GetAsync<List<Unitname>>("unitname/");
+        }
+
+        public Task<List<TGround>> GetTransGroundAsync()
+        {
+            return ApiCall.GetAsync<List<TGround>>("transground/");
+        }
+
+        /// <summary>
+        /// "eligible" unless the member has a transfer application pending, else null.
+        /// </summary>
+        public async Task<string> GetCheckUidForTfrAsync()
+        {
+            var result = await ApiCall.GetAsync<string>("checkuidtfr/");
+            return result == "eligible" ? result : null;
+        }
+
+        public Task<string> PostTransSaveAsync(TransferSave save)
+        {
+            return ApiCall.PostAsync("transfersave/", save);
         }
     }
 }

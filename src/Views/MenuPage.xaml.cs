@@ -57,6 +57,26 @@ namespace evdedex.Views
             await Navigation.PushAsync(new ExmanGrivSummaryView());
         }
 
+        async void ServiceParticulars_Clicked(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new ServiceParticular());
+        }
+
+        async void Transfer_Clicked(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new TransferPage());
+        }
+
+        async void TrainingCourses_Clicked(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new TrainingApply());
+        }
+
+        async void Deputation_Clicked(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new DeputationPage());
+        }
+
         /// <summary>
         /// Ends the session, clearing what LogInClass clears, and shows the news home again.
         /// </summary>

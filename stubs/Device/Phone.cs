@@ -62,7 +62,9 @@ public class Phone
             case "tap":
                 var target = items.FirstOrDefault(i => (i.Kind == "button" || i.Kind == "link") && i.Text == rest)
                     ?? throw new ArgumentException("nothing to tap: " + rest);
-                if (target.Element is Button button)
+                if (target.Element is Page tab)
+                    ((TabbedPage)tab.Parent).CurrentPage = tab;
+                else if (target.Element is Button button)
                 {
                     if (!button.IsEnabled)
                         throw new ArgumentException("disabled: " + rest);
