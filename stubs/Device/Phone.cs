@@ -290,11 +290,13 @@ public class Phone
             Walk(child, items);
     }
 
-    static IEnumerable ItemsOf(Element list) => (list is ListView listView ? listView.ItemsSource : ((ItemsView)list).ItemsSource) ?? Array.Empty<object>();
+    static IEnumerable? SourceOf(Element list) => list is ListView listView ? listView.ItemsSource : ((ItemsView)list).ItemsSource;
+
+    static IEnumerable ItemsOf(Element list) => SourceOf(list) ?? Array.Empty<object>();
 
     void WalkList(Element list, DataTemplate? template, List<Item> items)
     {
-        if ((list is ListView l ? l.ItemsSource : ((ItemsView)list).ItemsSource) == null)
+        if (SourceOf(list) == null)
             return;
         var name = Name(list, "list");
         Add(items, "list", name, "", list, "list " + name + ":");
