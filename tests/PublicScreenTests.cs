@@ -44,6 +44,31 @@ public class PublicScreenTests
     }
 
     [Fact]
+    public void PullToRefreshReloadsTheImagesAndLatestNews()
+    {
+        var phone = App.Home();
+        phone.Await("[4] ExampleNewsDesk");
+        Backend.Table("newsimages")[0]!["text1"] = "Passing out parade on Friday.";
+        phone.Do("refresh list");
+        var screen = phone.Await("label: Passing out parade on Friday.");
+        Assert.Contains("  [4] Event of ZALVADOR    |", screen);
+        Assert.Contains("  [4] ExampleNewsDesk | Medical camp for families at 14 Bn.", screen);
+    }
+
+    [Fact]
+    public void CarouselRowsOpenTheirOwnImageAndAdvance()
+    {
+        var phone = App.Home();
+        Assert.StartsWith("open: http://media.example.org/news1.jpg\n", phone.Do("taprow CarouselZoos 0 image"));
+        Assert.StartsWith("open: http://media.example.org/news3.jpg\n", phone.Do("taprow CarouselZoos 2 Zoom"));
+        static string Shown(string screen) => screen.Split('\n').Single(l => l.EndsWith("    | (shown)"));
+        Assert.NotEqual(Shown(phone.Do("show")), Shown(phone.Do("wait 6")));
+        var offline = phone.Do("offline") + phone.Do("taprow CarouselZoos 2 image") + phone.Do("taprow CarouselZoos 0 Zoom");
+        Assert.Equal(2, offline.Split("alert: Alert: There is no internet connection").Length - 1);
+        Assert.DoesNotContain("open:", offline);
+    }
+
+    [Fact]
     public void MoreNewsOpensTheChosenNewsLink()
     {
         var phone = App.Home();

@@ -43,8 +43,8 @@ namespace evdedex.ViewModels
         }
 
         /// <summary>
-        /// Passed unchanged to GetAdminGrivMonthAsync. The load started in the constructor reads
-        /// them when its task runs, not at construction.
+        /// Passed unchanged to GetAdminGrivMonthAsync. The load queued in the constructor reads
+        /// them once the page that creates this view model has set them.
         /// </summary>
         public string flag { get; set; }
         public string month { get; set; }
@@ -99,9 +99,9 @@ namespace evdedex.ViewModels
 
         public GrivAdminViewModel()
         {
-            // Not awaited. GrivAdminlist and Message are set on a thread-pool thread once the
-            // request returns.
-            _ = Task.Run(async () =>
+            // Queued on the main thread, where the page is being built, so it runs after the page
+            // has set flag, month and year.
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(async () =>
               {
 
                   await GetGrivListForAdmin();

@@ -12,8 +12,8 @@ namespace evdedex.Views
     {
         GrivAdminViewModel griAdminvm_;
         /// <summary>
-        /// Filter values go into the view model after the binding context is set, so they must be
-        /// read by it after construction, not inside its constructor.
+        /// Filter values go into the view model after the binding context is set; its load, queued
+        /// on the main thread, reads them after this constructor returns.
         /// </summary>
         public GrivAdminListPage(string flag_,string month, string yer)
         {

@@ -60,19 +60,15 @@ public class Phone
         switch (words[0])
         {
             case "tap":
-                var target = items.FirstOrDefault(i => (i.Kind == "button" || i.Kind == "link") && i.Text == rest)
-                    ?? throw new ArgumentException("nothing to tap: " + rest);
-                if (target.Element is Page tab)
-                    ((TabbedPage)tab.Parent).CurrentPage = tab;
-                else if (target.Element is Button button)
-                {
-                    if (!button.IsEnabled)
-                        throw new ArgumentException("disabled: " + rest);
-                    ((IButtonController)button).SendClicked();
-                }
-                else
-                    foreach (var tap in ((View)target.Element).GestureRecognizers.OfType<TapGestureRecognizer>())
-                        tap.SendTapped((View)target.Element);
+                Tap(items, rest);
+                break;
+            case "taprow":
+                var rowList = Named(items, rest, "list");
+                var where = rest.Substring(rowList.Name.Length).Trim().Split(' ', 2);
+                var inRow = new List<Item>();
+                var cell = Content(ItemsOf(rowList.Element).Cast<object>().ElementAt(int.Parse(where[0])), rowList.Element);
+                Walk(cell is ViewCell viewCell ? viewCell.View : (Element)cell!, inRow);
+                Tap(inRow, where.Length > 1 ? where[1] : "");
                 break;
             case "type":
                 var entry = Named(items, rest, "entry");
@@ -151,7 +147,7 @@ public class Phone
     public string Screen()
     {
         var page = Chain().Last();
-        return "== " + page.GetType().Name + " " + page.Title + "\n" + string.Concat(Walk().Select(i => i.Line + "\n"));
+        return "== " + page.GetType().Name + " " + page.Title + "\n" + string.Concat(Walk().Where(i => i.Line != "").Select(i => i.Line + "\n"));
     }
 
     /// <summary>MainPage (or the top modal page), then the page each container shows.</summary>
@@ -201,6 +197,24 @@ public class Phone
         do UpdateShown();
         while (loop.RunOne(TimeSpan.FromMilliseconds(300)) && DateTime.UtcNow < until);
         UpdateShown();
+    }
+
+    /// <summary>Taps the button or link with the text; an image link also answers to "image".</summary>
+    static void Tap(List<Item> items, string text)
+    {
+        var target = items.FirstOrDefault(i => (i.Kind == "button" || i.Kind == "link") && (i.Text == text || text == "image" && i.Element is Image))
+            ?? throw new ArgumentException("nothing to tap: " + text);
+        if (target.Element is Page tab)
+            ((TabbedPage)tab.Parent).CurrentPage = tab;
+        else if (target.Element is Button button)
+        {
+            if (!button.IsEnabled)
+                throw new ArgumentException("disabled: " + text);
+            ((IButtonController)button).SendClicked();
+        }
+        else
+            foreach (var tap in ((View)target.Element).GestureRecognizers.OfType<TapGestureRecognizer>())
+                tap.SendTapped((View)target.Element);
     }
 
     Item Named(List<Item> items, string rest, string kind) =>
@@ -277,12 +291,12 @@ public class Phone
                 return;
             case ListView list:
                 if (list.Header is Element header) Walk(header, items);
-                WalkList(list, list.ItemTemplate, items);
+                WalkList(list, items);
                 if (list.Footer is Element footer) Walk(footer, items);
                 return;
             case ItemsView itemsView:
                 if (itemsView is StructuredItemsView { Header: Element top }) Walk(top, items);
-                WalkList(itemsView, itemsView.ItemTemplate, items);
+                WalkList(itemsView, items);
                 if (itemsView is StructuredItemsView { Footer: Element bottom }) Walk(bottom, items);
                 return;
         }
@@ -294,38 +308,48 @@ public class Phone
 
     static IEnumerable ItemsOf(Element list) => SourceOf(list) ?? Array.Empty<object>();
 
-    void WalkList(Element list, DataTemplate? template, List<Item> items)
+    /// <summary>The list and its rows; the row a carousel shows is marked. A list that pulls to
+    /// refresh but has no items is not shown, yet `refresh` finds it.</summary>
+    void WalkList(Element list, List<Item> items)
     {
-        if (SourceOf(list) == null)
-            return;
         var name = Name(list, "list");
+        if (SourceOf(list) == null)
+        {
+            if (list is ListView { IsPullToRefreshEnabled: true })
+                Add(items, "list", name, "", list, "");
+            return;
+        }
         Add(items, "list", name, "", list, "list " + name + ":");
         var n = 0;
         foreach (var row in ItemsOf(list))
         {
-            var text = Row(row, template, list);
-            Add(items, "row", "", text, list, "  [" + n++ + "] " + text);
+            var text = Row(row, list);
+            var mark = list is CarouselView carousel && carousel.Position == n ? " (shown)" : "";
+            Add(items, "row", "", text, list, "  [" + n++ + "] " + text + mark);
         }
     }
 
-    /// <summary>The labels of the item's cell, made through the list's template.</summary>
-    static string Row(object row, DataTemplate? template, BindableObject list)
+    /// <summary>The item's cell, made through the list's template with the item as its binding context.</summary>
+    static object? Content(object row, Element list)
     {
+        var template = list is ListView listView ? listView.ItemTemplate : ((ItemsView)list).ItemTemplate;
         if (template is DataTemplateSelector selector)
             template = selector.SelectTemplate(row, list);
-        if (template == null)
-            return row?.ToString() ?? "";
-        var content = template.CreateContent();
+        var content = template?.CreateContent();
         if (content is BindableObject bindable)
             bindable.BindingContext = row;
-        return content switch
-        {
-            TextCell cell => string.Join(" | ", new[] { cell.Text, cell.Detail }.Where(t => !string.IsNullOrEmpty(t))),
-            ViewCell cell => string.Join(" | ", Labels(cell.View)),
-            Element view => string.Join(" | ", Labels(view)),
-            _ => "",
-        };
+        return content;
     }
+
+    /// <summary>The labels of the item's cell.</summary>
+    static string Row(object row, Element list) => Content(row, list) switch
+    {
+        null => row?.ToString() ?? "",
+        TextCell cell => string.Join(" | ", new[] { cell.Text, cell.Detail }.Where(t => !string.IsNullOrEmpty(t))),
+        ViewCell cell => string.Join(" | ", Labels(cell.View)),
+        Element view => string.Join(" | ", Labels(view)),
+        _ => "",
+    };
 
     static IEnumerable<string> Labels(Element element)
     {
