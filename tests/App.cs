@@ -5,14 +5,20 @@ using Xunit;
 /// <summary>Starts the app on the phone stand-in, as a member would find it.</summary>
 public static class App
 {
-    /// <summary>A phone past the splash, on the news home; by default on a fresh server state.</summary>
-    public static Phone Home(bool fresh = true)
+    /// <summary>A phone on the splash, with no session or cached news; by default on a fresh server state.</summary>
+    public static Phone Start(bool fresh = true)
     {
         if (fresh)
             ServerFixture.Reset();
         Settings.AccessToken = Settings.Uname = Settings.Uidno = Settings.MobNo = Settings.Emailaddr = "";
         Settings.myIntList = new List<string>();
-        var phone = new Phone();
+        return new Phone();
+    }
+
+    /// <summary>A phone past the splash, on the news home.</summary>
+    public static Phone Home(bool fresh = true)
+    {
+        var phone = Start(fresh);
         phone.Await("Annual sports meet");
         return phone;
     }

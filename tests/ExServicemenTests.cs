@@ -1,4 +1,5 @@
 using Device;
+using evdedex.Helpers;
 using evdedex.Models;
 using evdedex.Views;
 using Xunit;
@@ -34,6 +35,11 @@ public class ExServicemenTests
         phone.Do("select exmanthread 0");
         phone.Await("No Data Found!!");
         phone.Do("type CommentReply Revised pension order issued.");
+        var token = Settings.AccessToken;
+        Settings.AccessToken = "expired";
+        phone.Do("tap Send Reply");
+        phone.Await("alert: Message: Error: Try again later.");
+        Settings.AccessToken = token;
         phone.Do("tap Send Reply");
         phone.Await("alert: Message: Reply to Hari Lal has been sent through SMS Successfully.");
         Assert.Equal("9000000077: Revised pension order issued.", Assert.Single(Backend.Sms));

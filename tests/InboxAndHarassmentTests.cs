@@ -36,11 +36,9 @@ public class InboxAndHarassmentTests
         phone.Do("type URLink http://www.example.org/id-card");
         phone.Do("tap Send Message");
         phone.Await("alert: Message: Message Sent Successfully.");
-        phone.Do("back");
-        phone.Do("tap Update Zone");
         phone.Do("toggle TrueFalseS2");
         phone.Do("type MessagePass Parade on Sunday.");
-        phone.Do("type URLink http://www.example.org/parade");
+        phone.Do("type URLink");
         phone.Do("tap Send Message");
         phone.Await("alert: Message: Message Sent Successfully.");
 
@@ -49,6 +47,7 @@ public class InboxAndHarassmentTests
         var inbox = phone.Await("[1] Collect your ID card. | Portal Admin");
         Assert.Contains("[0] Parade on Sunday. | Portal Admin", inbox);
         Assert.StartsWith("open: http://www.example.org/id-card\n", phone.Do("select inboxlist 1"));
+        Assert.DoesNotContain("open:", phone.Do("select inboxlist 0"));
 
         phone = App.Member("100002", "sunita@123", fresh: false);
         phone.Do("tap Inbox");

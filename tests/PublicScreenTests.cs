@@ -41,6 +41,40 @@ public class PublicScreenTests
         var screen = phone.Do("offline") + phone.Do("tap Vehicle Indent");
         Assert.Contains("alert: Alert: There is no internet connection", screen);
         Assert.DoesNotContain("open:", screen);
+        phone = App.Start();
+        phone.Do("offline");
+        phone.Await("alert: Alert: There is no internet connection");
+        screen = phone.Do("online") + phone.Do("tap Vehicle Indent");
+        Assert.Contains("alert: Alert: There is no internet connection", screen);
+        Assert.DoesNotContain("open:", screen);
+    }
+
+    [Fact]
+    public void PullToRefreshLoadsTheNewsAfterAnEmptyOrFailedFirstLoad()
+    {
+        var phone = App.Start();
+        Backend.Table("newsimages").Clear();
+        Assert.DoesNotContain("alert:", phone.Await("[4] ExampleNewsDesk") + phone.Do("wait 3"));
+        ServerFixture.Reset();
+        phone.Do("refresh list");
+        phone.Await("label: Annual sports meet");
+
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        var server = HttpClient.DefaultProxy;
+        HttpClient.DefaultProxy = new System.Net.WebProxy("http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
+        listener.Stop();
+        try
+        {
+            phone = App.Start();
+            phone.Await("alert: Alert: News could not be loaded, pull down to refresh.");
+        }
+        finally
+        {
+            HttpClient.DefaultProxy = server;
+        }
+        phone.Do("refresh list");
+        Assert.Contains("  [4] Event of ZALVADOR    |", phone.Await("label: Annual sports meet"));
     }
 
     [Fact]
@@ -123,7 +157,9 @@ public class PublicScreenTests
         phone.Do("tap Forgot Password");
         phone.Do("type UIDNOuser 100002");
         phone.Do("type MobileNo 9000000002");
-        var captcha = phone.Await("== PasswordResetPage").Split('\n').First(l => l.StartsWith("label: ") && l.Length == 13).Substring(7);
+        var captcha = "";
+        for (var i = 0; i < 100 && captcha == ""; i++)
+            captcha = phone.Do("wait 0.2").Split('\n').FirstOrDefault(l => l.StartsWith("label: ") && l.Length == 13)?.Substring(7) ?? "";
         phone.Do("type CapchaText " + captcha);
         phone.Do("tap Send Password");
         phone.Await("Password Sent to your Registered Mobile No.");

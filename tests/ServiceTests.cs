@@ -65,7 +65,7 @@ public class ServiceTests
         phone.Do("select trglist 1");
         phone.Do("wait 1.5");
         phone.Do("tap Check Eligibility");
-        phone.Await("You are NOT eligible for this Training / Course.");
+        Assert.Contains("button: Check Eligibility\n", phone.Await("You are NOT eligible for this Training / Course."));
         phone.Do("back");
         for (var i = 0; i < 2; i++)
         {

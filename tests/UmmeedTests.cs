@@ -67,6 +67,8 @@ public class UmmeedTests
         var otp = SendOtp(phone);
         Assert.Contains("alert: Message: Error: Try again later.", Submit(phone, otp == "999999" ? "999998" : "999999"));
         Assert.Single(Backend.Table("grivs"));
+        Assert.Contains("Your Grievance has been submitted Successfully.", Submit(phone, otp));
+        Assert.Equal("Leave not sanctioned.", Backend.Table("grivs").Last()!["girevance"]!.ToString());
     }
 
     [Fact]

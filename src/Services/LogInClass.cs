@@ -13,7 +13,7 @@ namespace evdedex.Services
     {
         public async Task<string> CaptchaVerify(string usrinput_, string hashcd)
         {
-            var client = new HttpClient();
+            using var client = new HttpClient();
             client.DefaultRequestHeaders.TryAddWithoutValidation("Accept", "application/json");
             client.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent",
               "Mozilla/5.0 (Windows NT 6.2; WOW64; rv:19.0) Gecko/20100101 Firefox/19.0");
@@ -77,7 +77,7 @@ namespace evdedex.Services
                 var request = new HttpRequestMessage(HttpMethod.Post, Contacts.BaseApiAddresslogin + "Token");
                 request.Content = new FormUrlEncodedContent(pairs);
 
-                var client = new HttpClient();
+                using var client = new HttpClient();
                 client.DefaultRequestHeaders.TryAddWithoutValidation("Accept", "application/json");
                 client.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent",
                       "Mozilla/5.0 (Windows NT 6.2; WOW64; rv:19.0) Gecko/20100101 Firefox/19.0");
@@ -103,7 +103,7 @@ namespace evdedex.Services
         }
         public async Task<string> GetloginsessAsync(string accessTokenp)
         {
-            var client = new HttpClient();
+            using var client = new HttpClient();
             client.DefaultRequestHeaders.TryAddWithoutValidation("Accept", "application/json");
             client.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent",
               "Mozilla/5.0 (Windows NT 6.2; WOW64; rv:19.0) Gecko/20100101 Firefox/19.0");
@@ -138,7 +138,7 @@ namespace evdedex.Services
         }
         public async Task<string> GetCaptchaFmServer()
         {
-            var client = new HttpClient();
+            using var client = new HttpClient();
             client.DefaultRequestHeaders.TryAddWithoutValidation("Accept", "application/json");
             client.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent",
               "Mozilla/5.0 (Windows NT 6.2; WOW64; rv:19.0) Gecko/20100101 Firefox/19.0");

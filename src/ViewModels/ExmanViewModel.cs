@@ -82,6 +82,7 @@ namespace evdedex.ViewModels
                 await delaytask.delayTaskTest();
                 ExmanGrivList = await exmanGriv_.GetExmanGrivsAsync();
                 Message = "";
+                EnableDisableSave = true;
                 if (ExmanGrivList == null)
                 {
                     Message = "No Data Found!!";
@@ -220,6 +221,11 @@ namespace evdedex.ViewModels
                                 await _tfrserviceforsms.GetSendOtpAsync(Mobile, CommentReply);
                                 await Application.Current.MainPage.DisplayAlert("Message", "Reply to " + NameEx + " has been sent through SMS Successfully.", "OK");
                                 await _navigation.PopAsync();
+                            }
+                            if (savegriv != "OK")
+                            {
+                                EnableDisableSave = true;
+                                await Application.Current.MainPage.DisplayAlert("Message", "Error: Try again later. ", "OK");
                             }
                         }
                     }

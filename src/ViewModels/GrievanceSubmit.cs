@@ -444,9 +444,9 @@ namespace evdedex.ViewModels
                     catch (Exception)
                     {
 
-                         // Any exception in the steps above, including a missing category, ends
-                         // here with this generic prompt.
-                         await Application.Current.MainPage.DisplayAlert("Message", "Select Options. ", "OK");
+                         // A missing category ends here with this prompt; any other exception in
+                         // the steps above, such as a failed call, with the error.
+                         await Application.Current.MainPage.DisplayAlert("Message", Catgriv == null ? "Select Options. " : "Error: Try again later. ", "OK");
                     }
                 });
             }
@@ -469,7 +469,7 @@ namespace evdedex.ViewModels
 
                         MessageMobile = "Please wait...";
 
-                        // This is cleared before the check and not set back in this command.
+                        // This is cleared before the check and set back when the save fails.
                         EnableDisable = false;
 
                         String otpch = await _otpservice.GetCheckSaveAsync(OtpText);
@@ -535,8 +535,8 @@ namespace evdedex.ViewModels
                             }
                         }
 
-                        // Both outcomes pop the page, so it closes on success and on failure
-                        // alike.
+                        // Success pops the page; a failure keeps it, with the report and code
+                        // as typed, so the code can be tried again.
                         if (savegriv == "OK")
                           {
                             ShowHideOverlay = false;
@@ -550,7 +550,8 @@ namespace evdedex.ViewModels
                             ShowHideOverlay = false;
 
                             await Application.Current.MainPage.DisplayAlert("Message", "Error: Try again later. ", "OK");
-                            await _navigation.PopAsync();
+                            EnableDisable = true;
+                            MessageMobile = "";
                           }
 
                     }
@@ -609,7 +610,8 @@ namespace evdedex.ViewModels
                             ShowHideOverlay = false;
 
                             await Application.Current.MainPage.DisplayAlert("Message", "Error: Try again later. ", "OK");
-                            await _navigation.PopAsync();
+                            EnableDisable = true;
+                            MessageMobile = "";
                           }
                     }
                 });
@@ -677,7 +679,8 @@ namespace evdedex.ViewModels
                             ShowHideOverlay = false;
 
                             await Application.Current.MainPage.DisplayAlert("Message", "Error: Try again later. ", "OK");
-                            await _navigation.PopAsync();
+                            EnableDisable = true;
+                            MessageMobile = "";
                           }
                     }
                 });
@@ -746,7 +749,7 @@ namespace evdedex.ViewModels
                     }
                     catch (Exception)
                     {
-                        await Application.Current.MainPage.DisplayAlert("Message", "Select Options. ", "OK");
+                        await Application.Current.MainPage.DisplayAlert("Message", "Error: Try again later. ", "OK");
                     }
                 });
             }
@@ -766,7 +769,7 @@ namespace evdedex.ViewModels
 
         /// <summary>
         /// Only TrueFalseS1 is set here, so ReasonForDirectCommand does not run and S2 starts false
-        /// by default. The navigation is used to pop the page after each save.
+        /// by default. The navigation is used to pop the page after each successful save.
         /// </summary>
         public GrievanceSubmit(INavigation navigation)
         {

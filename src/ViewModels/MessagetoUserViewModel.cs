@@ -198,6 +198,7 @@ namespace evdedex.ViewModels
                         {
                             await Application.Current.MainPage.DisplayAlert("Message", "Error: Try again later. ", "OK");
                         }
+                        EnableDisable = true;
                     }
                 });
             }

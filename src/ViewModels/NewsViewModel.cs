@@ -95,8 +95,22 @@ namespace evdedex.ViewModels
         public NewsViewModel()
         {
             IsBusy2 = false;
-            Task.Run(async () => await InitializeImageUrlAsync());
+            Task.Run(async () => await ObservedAsync(InitializeImageUrlAsync()));
             Task.Run(async () => await InitTweetsAsync());
+        }
+
+        // A load that fails ends the busy state and tells the member, who can pull to refresh.
+        async Task ObservedAsync(Task load)
+        {
+            try
+            {
+                await load;
+            }
+            catch (Exception)
+            {
+                IsBusy = false;
+                Device.BeginInvokeOnMainThread(async () => await Application.Current.MainPage.DisplayAlert("Alert", "News could not be loaded, pull down to refresh.", "OK"));
+            }
         }
 
         async Task InitializeImageUrlAsync()
@@ -113,6 +127,11 @@ namespace evdedex.ViewModels
             {
                 ButtonLinksVM = await details1.GetButtonLinks();
                 NewsImage = await details1.GetNewsimageAsync();
+                if (NewsImage == null || NewsImage.Count == 0)
+                {
+                    IsBusy = false;
+                    return;
+                }
 
                 List<string> mylist = new List<string>();
                 for (int nn = 0; nn < NewsImage.Count; nn++)
@@ -123,7 +142,7 @@ namespace evdedex.ViewModels
                 Settings.myIntList = mylist;                
                 Img_Url = Settings.myIntList;
                 NewsTop = NewsImage[0].text1; // fetching 1st row of admin table.
-                Application.Current.Properties.Add("NewsTop", news);
+                Application.Current.Properties["NewsTop"] = news;
             }
             IsBusy = false;
         }
@@ -152,18 +171,18 @@ namespace evdedex.ViewModels
             }
             else
             {
-                Img_Url = Settings.myIntList;
-                NewsTop = Convert.ToString(Application.Current.Properties["NewsTop"]);
+                // Nothing is cached yet, as after a failed first load: load it now.
+                await InitializeImageUrlAsync();
             }
             IsBusy = false;
         }
         public ICommand RefreshCommand
         {
-            get { return new Command(async () => { IsBusy2 = true; await InitializeImageUrlRefreshAsync(); IsBusy2 = false; }); }
+            get { return new Command(async () => { IsBusy2 = true; await ObservedAsync(InitializeImageUrlRefreshAsync()); IsBusy2 = false; }); }
         }
         public ICommand RefreshCommand2
         {
-            get { return new Command(async () => { IsBusy2 = true; await InitializeImageUrlRefreshAsync(); IsBusy2 = false; }); }
+            get { return new Command(async () => { IsBusy2 = true; await ObservedAsync(InitializeImageUrlRefreshAsync()); IsBusy2 = false; }); }
         }
         
         public List<String> Img_Url

@@ -160,6 +160,7 @@ namespace evdedex.ViewModels
                             await CapchaAsync();
                             Message = "Opps Error. Try again Later..!!";
                         }
+                        EnableDisable = true;
                     }
                 });
             }

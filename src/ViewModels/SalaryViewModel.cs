@@ -88,7 +88,7 @@ namespace evdedex.ViewModels
                     }
                     else
                     {
-                        Message = "Select Month and Year please!!";
+                        Message = CrossConnectivity.Current.IsConnected ? "Select Month and Year please!!" : "There is no internet connection, please try again later.";
                         Showhide = false;
                     }
                 }                

@@ -123,7 +123,7 @@ namespace evdedex.ViewModels
                     {
                         if (CrossConnectivity.Current.IsConnected)
                         {
-                            // Switched off as soon as the check starts.
+                            // Switched off as soon as the check starts, and on again when it ends.
                             EnableDisable = false;
                             Message = "Please wait...";
                             await _delayTask.delayTaskTest();
@@ -160,6 +160,7 @@ namespace evdedex.ViewModels
                         // its current value.
                         Message = "Oops someting wrong!!";
                     }
+                    EnableDisable = true;
                 });
             }
         }
@@ -204,6 +205,7 @@ namespace evdedex.ViewModels
                     {
                         Message = "Oops someting wrong!!";
                     }
+                    EnableDisable = true;
                 });
             }
         }

@@ -272,6 +272,10 @@ namespace evdedex.ViewModels
                             Showhide = false;
                             EnableDisableFinalSubmission = false;
                         }                    
+                        if (res != "OK")
+                        {
+                            Message = "Error: Wrong OTP OR Session Time Out. Try again.";
+                        }
                     }
 
                 }

@@ -93,6 +93,7 @@ namespace evdedex.ViewModels
                 await delaytask.delayTaskTest();
                 VigilList = await vigilance_.GetVigilDetailsAsync();
                 Message = "";
+                EnableDisableSave = true;
                 if (VigilList == null)
                 {
                     Message = "No Data Found!!";
@@ -193,6 +194,11 @@ namespace evdedex.ViewModels
                                 await _tfrserviceforsms.GetSendOtpAsync(Mobile, CommentReply);
                                 await Application.Current.MainPage.DisplayAlert("Message", "Reply to " + NameEx + " has been sent through SMS Successfully.", "OK");
                                 await _navigation.PopAsync();
+                            }
+                            if (savegriv != "OK")
+                            {
+                                EnableDisableSave = true;
+                                await Application.Current.MainPage.DisplayAlert("Message", "Error: Try again later. ", "OK");
                             }
                         }
                     }

@@ -189,7 +189,7 @@ namespace evdedex.ViewModels
                                 datesave = DateTime.Now
                             };
                             savegriv = await womenHarasService.PostWomenSaveAsync(savewomenharas);
-                            Message = "";
+                            Message2 = "";
                         }
                         if (savegriv == "OK")
                         {
@@ -200,6 +200,7 @@ namespace evdedex.ViewModels
                         if (savegriv != "OK")
                         {
                             await Application.Current.MainPage.DisplayAlert("Message", "Error: Try again later. ", "OK");
+                            EnableDisable = true;
                             ShowHideOverlay = false;
                         }
 

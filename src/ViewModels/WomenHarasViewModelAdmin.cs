@@ -96,6 +96,7 @@ namespace evdedex.ViewModels
                 await delaytask.delayTaskTest();
                 WomenList = await womenHarasService.GetWomenListsAsync();
                 Message = "";
+                EnableDisableSave = true;
                 if (WomenList == null)
                 {
                     Message = "No Data Found!!";

@@ -32,9 +32,9 @@ namespace evdedex.Views
             var item = args.SelectedItem as InboxMsg;
             if (item == null)
                 return;
-            // The link is opened as given; a linkurl that is not an absolute URI makes the Uri
-            // constructor throw here.
-            Device.OpenUri(new Uri(item.linkurl));
+            // The link is opened as given; a message without an absolute link opens nothing.
+            if (Uri.TryCreate(item.linkurl, UriKind.Absolute, out var link))
+                Device.OpenUri(link);
         }
 
     }

@@ -30,7 +30,7 @@ namespace evdedex.Views
             else
             {
                 // The view model and binding context are created only when online, so offline
-                // newsView stays null and the link handlers below would fail if reached.
+                // newsView stays null and the link tiles below show the no-connection alert.
                 newsView = new NewsViewModel();
                 BindingContext = newsView;
 
@@ -113,7 +113,7 @@ namespace evdedex.Views
         /// </summary>
         async void NSDLink_Tapped(object sender, EventArgs e)
         {
-            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
+            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected || newsView?.ButtonLinksVM == null)
             {
                 await DisplayAlert("Alert", "There is no internet connection, please try again later.", "OK");
             }
@@ -131,7 +131,7 @@ namespace evdedex.Views
         /// </summary>
         async void ZALVADORWeb_Tapped(object sender, EventArgs e)
         {
-            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
+            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected || newsView?.ButtonLinksVM == null)
             {
                 await DisplayAlert("Alert", "There is no internet connection, please try again later.", "OK");
             }
@@ -150,7 +150,7 @@ namespace evdedex.Views
         }
         async void Cpc_Tapped(object sender, EventArgs e)
         {
-            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
+            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected || newsView?.ButtonLinksVM == null)
             {
                 await DisplayAlert("Alert", "There is no internet connection, please try again later.", "OK");
             }
@@ -162,7 +162,7 @@ namespace evdedex.Views
         }
         async void NSDC_Tapped(object sender, EventArgs e)
         {
-            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
+            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected || newsView?.ButtonLinksVM == null)
             {
                 await DisplayAlert("Alert", "There is no internet connection, please try again later.", "OK");
             }
@@ -174,7 +174,7 @@ namespace evdedex.Views
         }
         async void EvdeDex_Tapped(object sender, EventArgs e)
         {
-            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
+            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected || newsView?.ButtonLinksVM == null)
             {
                 await DisplayAlert("Alert", "There is no internet connection, please try again later.", "OK");
             }
@@ -187,7 +187,7 @@ namespace evdedex.Views
         }
         async void VehIndt_Tapped(object sender, EventArgs e)
         {
-            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
+            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected || newsView?.ButtonLinksVM == null)
             {
                 await DisplayAlert("Alert", "There is no internet connection, please try again later.", "OK");
             }
@@ -224,7 +224,7 @@ namespace evdedex.Views
         }
         async void Twit_Click(object sender, EventArgs e)
         {
-            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
+            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected || newsView?.ButtonLinksVM == null)
             {
                 await DisplayAlert("Alert", "There is no internet connection, please try again later.", "OK");
             }
@@ -237,7 +237,7 @@ namespace evdedex.Views
         }
         async void Facebook_Clicked(object sender, EventArgs e)
         {
-            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected)
+            if (!Plugin.Connectivity.CrossConnectivity.Current.IsConnected || newsView?.ButtonLinksVM == null)
             {
                 await DisplayAlert("Alert", "There is no internet connection, please try again later.", "OK");
             }

@@ -21,19 +21,33 @@ namespace evdedex.Views
         public async void GetNews()
         {
             HttpClient clint = new HttpClient();
-            string abc = await clint.GetStringAsync("http://app-portal.example/api/newsmore");
-            // The response must be a JSON array; each element maps onto News by property name.
-            List<News> titles = JsonConvert.DeserializeObject<List<News>>(abc);
-            EvdedexNews.ItemsSource = titles;
+            try
+            {
+                string abc = await clint.GetStringAsync("http://app-portal.example/api/newsmore");
+                // The response must be a JSON array; each element maps onto News by property name.
+                List<News> titles = JsonConvert.DeserializeObject<List<News>>(abc);
+                EvdedexNews.ItemsSource = titles;
+            }
+            catch (Exception)
+            {
+                await DisplayAlert("Alert", "News could not be loaded, please try again later.", "OK");
+            }
             clint.Dispose();
         }
         async void GetOneNews()
         {
             HttpClient clint = new HttpClient();
-            string abc = await clint.GetStringAsync("http://app-portal.example/api/newstop");
-            List<NewsOne> titles = JsonConvert.DeserializeObject<List<NewsOne>>(abc);
-            // The whole list becomes the layout's binding context, not a single item.
-            ssout.BindingContext = titles;
+            try
+            {
+                string abc = await clint.GetStringAsync("http://app-portal.example/api/newstop");
+                List<NewsOne> titles = JsonConvert.DeserializeObject<List<NewsOne>>(abc);
+                // The whole list becomes the layout's binding context, not a single item.
+                ssout.BindingContext = titles;
+            }
+            catch (Exception)
+            {
+                await DisplayAlert("Alert", "News could not be loaded, please try again later.", "OK");
+            }
             clint.Dispose();
         }
     }
