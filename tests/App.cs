@@ -45,6 +45,22 @@ public static class App
         return phone;
     }
 
+    /// <summary>Runs a command with the session's token lapsed, as after a time-out, and returns the screen with the alert it shows.</summary>
+    public static string Lapsed(Phone phone, string command)
+    {
+        var token = Settings.AccessToken;
+        Settings.AccessToken = "expired";
+        try
+        {
+            phone.Do(command);
+            return phone.Await("alert: ");
+        }
+        finally
+        {
+            Settings.AccessToken = token;
+        }
+    }
+
     /// <summary>Fills the home's ex-servicemen's form and submits it.</summary>
     public static string ExmanForm(Phone phone)
     {

@@ -1,5 +1,4 @@
 using Device;
-using evdedex.Helpers;
 using evdedex.Models;
 using evdedex.Views;
 using Xunit;
@@ -35,11 +34,7 @@ public class ExServicemenTests
         phone.Do("select exmanthread 0");
         phone.Await("No Data Found!!");
         phone.Do("type CommentReply Revised pension order issued.");
-        var token = Settings.AccessToken;
-        Settings.AccessToken = "expired";
-        phone.Do("tap Send Reply");
-        phone.Await("alert: Message: Error: Try again later.");
-        Settings.AccessToken = token;
+        Assert.Contains("alert: Message: Error: Try again later.", App.Lapsed(phone, "tap Send Reply"));
         phone.Do("tap Send Reply");
         phone.Await("alert: Message: Reply to Hari Lal has been sent through SMS Successfully.");
         Assert.Equal("9000000077: Revised pension order issued.", Assert.Single(Backend.Sms));

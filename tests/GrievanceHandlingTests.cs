@@ -1,5 +1,4 @@
 using Device;
-using evdedex.Helpers;
 using Xunit;
 
 public class GrievanceHandlingTests
@@ -122,11 +121,7 @@ public class GrievanceHandlingTests
         phone.Await("[0] Ration stores short in the unit canteen. | Ravi Kumar");
         phone.Do("select vigillist 0");
         phone.Do("type CommentReply Stores audited; action taken.");
-        var token = Settings.AccessToken;
-        Settings.AccessToken = "expired";
-        phone.Do("tap Send Reply");
-        phone.Await("alert: Message: Error: Try again later.");
-        Settings.AccessToken = token;
+        Assert.Contains("alert: Message: Error: Try again later.", App.Lapsed(phone, "tap Send Reply"));
         phone.Do("tap Send Reply");
         phone.Await("alert: Message: Reply to Ravi Kumar has been sent through SMS Successfully.");
         Assert.Equal("9000000001: Stores audited; action taken.", Assert.Single(Backend.Sms));

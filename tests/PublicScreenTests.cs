@@ -59,11 +59,8 @@ public class PublicScreenTests
         phone.Do("refresh list");
         phone.Await("label: Annual sports meet");
 
-        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-        listener.Start();
         var server = HttpClient.DefaultProxy;
-        HttpClient.DefaultProxy = new System.Net.WebProxy("http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
-        listener.Stop();
+        HttpClient.DefaultProxy = new System.Net.WebProxy("http://127.0.0.1:" + ServerFixture.FreePort());
         try
         {
             phone = App.Start();

@@ -14,14 +14,20 @@ public static class ServerFixture
 
     static object Start()
     {
+        var url = "http://127.0.0.1:" + FreePort();
+        var app = Backend.Start(url);
+        HttpClient.DefaultProxy = new WebProxy(url);
+        return app;
+    }
+
+    /// <summary>A loopback port that nothing listens on.</summary>
+    public static int FreePort()
+    {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         var port = ((IPEndPoint)listener.LocalEndpoint).Port;
         listener.Stop();
-        var url = "http://127.0.0.1:" + port;
-        var app = Backend.Start(url);
-        HttpClient.DefaultProxy = new WebProxy(url);
-        return app;
+        return port;
     }
 
     /// <summary>Makes sure the server runs and holds only the seeded data.</summary>
