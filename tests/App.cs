@@ -11,7 +11,7 @@ public static class App
         if (fresh)
             ServerFixture.Reset();
         Settings.AccessToken = Settings.Uname = Settings.Uidno = Settings.MobNo = Settings.Emailaddr = "";
-        Settings.myIntList = new List<string>();
+        Settings.NewsImageUrls = new List<string>();
         return new Phone();
     }
 

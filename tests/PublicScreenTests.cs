@@ -7,7 +7,7 @@ public class PublicScreenTests
     {
         var screen = App.Home().Await("[4] ExampleNewsDesk");
         Assert.Contains("label: Annual sports meet to be held from 20 December at Headquarters.", screen);
-        Assert.Contains("list CarouselZoos:", screen);
+        Assert.Contains("list NewsCarousel:", screen);
         Assert.Contains("  [4] Event of ZALVADOR    |", screen);
         Assert.Contains("  [0] ExampleNewsDesk | Blood donation camp this Saturday.", screen);
         Assert.DoesNotContain("A tweet of another desk.", screen);
@@ -90,11 +90,11 @@ public class PublicScreenTests
     public void CarouselRowsOpenTheirOwnImageAndAdvance()
     {
         var phone = App.Home();
-        Assert.StartsWith("open: http://media.example.org/news1.jpg\n", phone.Do("taprow CarouselZoos 0 image"));
-        Assert.StartsWith("open: http://media.example.org/news3.jpg\n", phone.Do("taprow CarouselZoos 2 Zoom"));
+        Assert.StartsWith("open: http://media.example.org/news1.jpg\n", phone.Do("taprow NewsCarousel 0 image"));
+        Assert.StartsWith("open: http://media.example.org/news3.jpg\n", phone.Do("taprow NewsCarousel 2 Zoom"));
         static string Shown(string screen) => screen.Split('\n').Single(l => l.EndsWith("    | (shown)"));
         Assert.NotEqual(Shown(phone.Do("show")), Shown(phone.Do("wait 6")));
-        var offline = phone.Do("offline") + phone.Do("taprow CarouselZoos 2 image") + phone.Do("taprow CarouselZoos 0 Zoom");
+        var offline = phone.Do("offline") + phone.Do("taprow NewsCarousel 2 image") + phone.Do("taprow NewsCarousel 0 Zoom");
         Assert.Equal(2, offline.Split("alert: Alert: There is no internet connection").Length - 1);
         Assert.DoesNotContain("open:", offline);
     }

@@ -16,6 +16,6 @@ namespace evdedex.Helpers
         public static string Emailaddr { get; set; } = "";
         public static string CaptchaCode { get; set; } = "";
         public static string CaptchIMG { get; set; } = "";
-        public static List<string> myIntList { get; set; } = new List<string>();
+        public static List<string> NewsImageUrls { get; set; } = new List<string>();
     }
 }

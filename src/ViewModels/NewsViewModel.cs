@@ -20,7 +20,7 @@ namespace evdedex.ViewModels
 {
     public class NewsViewModel : INotifyPropertyChanged
     {
-        NewsService details1;
+        NewsService newsService;
         #region NEW NEWS/NEWS_GIRAMI WHOLE CODES
         #region COUNT_NEWS_IMAGE
         public int countImagefinal { get; set; }
@@ -116,31 +116,30 @@ namespace evdedex.ViewModels
         async Task InitializeImageUrlAsync()
         {
             IsBusy = true;
-            details1 = new NewsService();
-            if (Settings.myIntList.Count > 0 && Application.Current.Properties.ContainsKey("NewsTop"))
+            newsService = new NewsService();
+            if (Settings.NewsImageUrls.Count > 0 && Application.Current.Properties.ContainsKey("NewsTop"))
             {
-                ButtonLinksVM = await details1.GetButtonLinks();
-                Img_Url = Settings.myIntList;
+                ButtonLinksVM = await newsService.GetButtonLinks();
+                Img_Url = Settings.NewsImageUrls;
                 NewsTop = Convert.ToString(Application.Current.Properties["NewsTop"]);
             }
             else
             {
-                ButtonLinksVM = await details1.GetButtonLinks();
-                NewsImage = await details1.GetNewsimageAsync();
+                ButtonLinksVM = await newsService.GetButtonLinks();
+                NewsImage = await newsService.GetNewsimageAsync();
                 if (NewsImage == null || NewsImage.Count == 0)
                 {
                     IsBusy = false;
                     return;
                 }
 
-                List<string> mylist = new List<string>();
+                List<string> urls = new List<string>();
                 for (int nn = 0; nn < NewsImage.Count; nn++)
                 {
-                    var imageurl = NewsImage[nn].Image_Path;
-                    mylist.Add(imageurl);
+                    urls.Add(NewsImage[nn].Image_Path);
                 }
-                Settings.myIntList = mylist;                
-                Img_Url = Settings.myIntList;
+                Settings.NewsImageUrls = urls;                
+                Img_Url = Settings.NewsImageUrls;
                 NewsTop = NewsImage[0].text1; // fetching 1st row of admin table.
                 Application.Current.Properties["NewsTop"] = news;
             }
@@ -150,20 +149,19 @@ namespace evdedex.ViewModels
         async Task InitializeImageUrlRefreshAsync()
         {
             IsBusy = true;
-            details1 = new NewsService();
-            if (Settings.myIntList.Count > 0 && Application.Current.Properties.ContainsKey("NewsTop"))
+            newsService = new NewsService();
+            if (Settings.NewsImageUrls.Count > 0 && Application.Current.Properties.ContainsKey("NewsTop"))
             {
-                Settings.myIntList.Clear();
-                NewsImage = await details1.GetNewsimageAsync();
+                Settings.NewsImageUrls.Clear();
+                NewsImage = await newsService.GetNewsimageAsync();
 
-                List<string> mylist = new List<string>();
+                List<string> urls = new List<string>();
                 for (int nn = 0; nn < NewsImage.Count; nn++)
                 {
-                    var imageurl = NewsImage[nn].Image_Path;
-                    mylist.Add(imageurl);
+                    urls.Add(NewsImage[nn].Image_Path);
                 }
-                Settings.myIntList = mylist;
-                Img_Url = Settings.myIntList;
+                Settings.NewsImageUrls = urls;
+                Img_Url = Settings.NewsImageUrls;
 
                 Application.Current.Properties.Remove("NewsTop");
                 NewsTop = NewsImage[0].text1; // fetching 1st row of admin table.
@@ -227,7 +225,7 @@ namespace evdedex.ViewModels
                                                      tweet.Count == 5
                                                select tweet).ToListAsync();
 
-            List<Tweet> tweets = publicTweets.Select(tweet => new Tweet
+            Tweets = publicTweets.Select(tweet => new Tweet
             {
                 StatusID = tweet.StatusID,
                 ScreenName = tweet.User.ScreenNameResponse,
@@ -235,8 +233,6 @@ namespace evdedex.ViewModels
                 ImageUrl = tweet.User.ProfileImageUrl,
                 MediaUrl = tweet.Entities?.MediaEntities?.FirstOrDefault()?.MediaUrl
             }).ToList();
-
-            Tweets = tweets;
         }
         #endregion
 
@@ -262,15 +258,15 @@ namespace evdedex.ViewModels
             }
         }
 
-        public class MyClass
+        public class FacebookFeed
         {
             public List<FacebookModel> data
             {
                 get; set;
             }
         }
-        MyClass _facebok2;
-        private async Task<MyClass> FacebkmsgsAsync()
+        FacebookFeed _facebok2;
+        private async Task<FacebookFeed> FacebkmsgsAsync()
         {
             if (CrossConnectivity.Current.IsConnected)
             {
@@ -282,7 +278,7 @@ namespace evdedex.ViewModels
                 if (response.StatusCode != System.Net.HttpStatusCode.BadRequest) //Anything other than 400 Bad Request is read
                 {
                     string json = await response.Content.ReadAsStringAsync();
-                    FacebookLi2 = JsonConvert.DeserializeObject<MyClass>(json);
+                    FacebookLi2 = JsonConvert.DeserializeObject<FacebookFeed>(json);
                     if (FacebookLi2 == null)
                     {
                         Message = "Oops. Busy...";
@@ -294,7 +290,7 @@ namespace evdedex.ViewModels
             return null;
             
         }
-        public MyClass FacebookLi2
+        public FacebookFeed FacebookLi2
         {
             get { return _facebok2; }
             set
@@ -311,7 +307,7 @@ namespace evdedex.ViewModels
         {
             get { return new Command(async () =>
             {
-                details1 = new NewsService();
+                newsService = new NewsService();
             }
             ); }
         }

@@ -34,7 +34,6 @@ namespace evdedex.Views
                 newsView = new NewsViewModel();
                 BindingContext = newsView;
 
-                bool date = newsView.IsBusy;
                 // Returning true keeps the timer running every five seconds for the life of the
                 // app, even after this page is left, since nothing here returns false.
                 Device.StartTimer(TimeSpan.FromSeconds(5), () =>
@@ -43,7 +42,7 @@ namespace evdedex.Views
                     // assumes at least five items in Tweets and Img_Url; fewer items means
                     // positions past the end.
                     tweeterfeed.Position = (tweeterfeed.Position + 1) % 5;
-                    CarouselZoos.Position = (CarouselZoos.Position + 1) % 5;
+                    NewsCarousel.Position = (NewsCarousel.Position + 1) % 5;
                     return true;
                 });
             }
