@@ -47,14 +47,13 @@ namespace evdedex.Services
             // other text, or a non-2xx status body all fail as "Captcha Error".
             if (captchares != "true")
             {
-                var captchaerr = "Captcha Error";
-                return captchaerr;
+                return "Captcha Error";
             }
 
-            // Despite the variable names, the password is sent Base64 of its UTF-8 bytes, so the
-            // token endpoint must decode it before checking.
-            var passwordAsBase64encd = System.Text.Encoding.UTF8.GetBytes(password);
-            var passwordAsBase64enc = Convert.ToBase64String(passwordAsBase64encd);
+            // The password is sent as Base64 of its UTF-8 bytes, so the token endpoint must decode
+            // it before checking.
+            var passwordBytes = System.Text.Encoding.UTF8.GetBytes(password);
+            var passwordAsBase64 = Convert.ToBase64String(passwordBytes);
             #endregion
 
 
@@ -69,7 +68,7 @@ namespace evdedex.Services
             var pairs = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>
             {
                 new System.Collections.Generic.KeyValuePair<string, string>("username", userName),
-                new System.Collections.Generic.KeyValuePair<string, string>("password", passwordAsBase64enc),
+                new System.Collections.Generic.KeyValuePair<string, string>("password", passwordAsBase64),
                 new System.Collections.Generic.KeyValuePair<string, string>("grant_type", "password")
             };
             try
@@ -90,8 +89,7 @@ namespace evdedex.Services
                 var exptime_ = jsonDe.Value<int>("expires_in");
                 // Expiry is taken from the device clock plus "expires_in" seconds, e.g. 3600 gives
                 // one hour from now; the ".expires" value read above is not stored.
-                var estime = (DateTime.Now + TimeSpan.FromSeconds(exptime_));
-                Settings.AccessTokenExpirationDate = estime;
+                Settings.AccessTokenExpirationDate = DateTime.Now + TimeSpan.FromSeconds(exptime_);
                 client.Dispose();
                 
                 return acctoken;
@@ -126,13 +124,13 @@ namespace evdedex.Services
             }
 
             // The reply is expected to be a non-empty array; only the first element is used.
-            dynamic Textshow = JsonConvert.DeserializeObject<dynamic>(content);
+            dynamic session = JsonConvert.DeserializeObject<dynamic>(content);
             // Settings.Uname takes the "utype" field and Settings.Uidno takes "unam", as mapped
             // here.
-            Settings.Uname = Textshow[0].utype;
-            Settings.Uidno = Textshow[0].unam;
-            Settings.MobNo = Textshow[0].mobno;
-            Settings.Emailaddr = Textshow[0].email;
+            Settings.Uname = session[0].utype;
+            Settings.Uidno = session[0].unam;
+            Settings.MobNo = session[0].mobno;
+            Settings.Emailaddr = session[0].email;
             client.Dispose();
             return null;
         }
@@ -158,11 +156,11 @@ namespace evdedex.Services
 
             // Captcha code and image data are stored in Settings for the login screen; the return
             // value is always null on success.
-            dynamic Textshow = JsonConvert.DeserializeObject<dynamic>(content);
+            dynamic captcha = JsonConvert.DeserializeObject<dynamic>(content);
             Settings.CaptchaCode = "";
             Settings.CaptchIMG = "";
-            Settings.CaptchaCode = Textshow["CaptchaCode"];
-            Settings.CaptchIMG = Textshow["CaptchaByteData"];
+            Settings.CaptchaCode = captcha["CaptchaCode"];
+            Settings.CaptchIMG = captcha["CaptchaByteData"];
             client.Dispose();
 
             return null;

@@ -13,7 +13,7 @@ namespace evdedex.ViewModels
     /// </summary>
     public class EummedViewModel : INotifyPropertyChanged
     {
-        readonly GrivService grivvm = new GrivService();
+        readonly GrivService grivService = new GrivService();
         private List<UmmedCategory> _ummedCategoryList;
         private string _malefemale;
 
@@ -46,8 +46,8 @@ namespace evdedex.ViewModels
         {
             if (CrossConnectivity.Current.IsConnected)
             {
-                UmmedCategoryList = await grivvm.GetUmmedCategoryAsync();
-                var malefemale = await grivvm.GetMaleFemaleAsync();
+                UmmedCategoryList = await grivService.GetUmmedCategoryAsync();
+                var malefemale = await grivService.GetMaleFemaleAsync();
                 MaleFemale = malefemale?[0].maleFemale;
             }
         }

@@ -203,7 +203,6 @@ namespace evdedex.ViewModels
                         {
                             Message = "Please wait...";
                             EnableDisableSave = false;
-                            var savegriv = "";
                             var exmannreply = new ExmanGriveReplyModel
                             {
                                 idexman = Slno,
@@ -213,8 +212,7 @@ namespace evdedex.ViewModels
                                 exmobile = Mobile,
                                 datesave = DateTime.Now
                             };
-                            var svegrivex = await exmanGriv_.PostExmanGrivSaveAsync(exmannreply);
-                            savegriv = svegrivex;
+                            var savegriv = await exmanGriv_.PostExmanGrivSaveAsync(exmannreply);
                             Message = "";
                             if (savegriv == "OK")
                             {

@@ -23,7 +23,7 @@ namespace evdedex.ViewModels
 
         INavigation _navigation;
 
-        GrivService grivvm = new GrivService();
+        GrivService grivService = new GrivService();
 
         TransferService _otpservice = new TransferService();
 
@@ -82,16 +82,16 @@ namespace evdedex.ViewModels
             }
         }
 
-        private bool _showhide;
+        private bool _enableDisable;
         public bool EnableDisable
         {
             get
             {
-                return _showhide;
+                return _enableDisable;
             }
             set
             {
-                _showhide = value;
+                _enableDisable = value;
                 OnPropertyChanged("EnableDisable");
             }
         }
@@ -110,16 +110,16 @@ namespace evdedex.ViewModels
             }
         }
 
-        private bool _showhidebar;
+        private bool _showHideReason;
         public bool ShowHideReason
         {
             get
             {
-                return _showhidebar;
+                return _showHideReason;
             }
             set
             {
-                _showhidebar = value;
+                _showHideReason = value;
                 OnPropertyChanged("ShowHideReason");
             }
         }
@@ -190,7 +190,7 @@ namespace evdedex.ViewModels
                         delayTask dt = new delayTask();
                         await dt.delayTaskTest();
 
-                        GrivCat = await grivvm.GetGrivCategorykAsync();
+                        GrivCat = await grivService.GetGrivCategorykAsync();
 
                         Message = "";
 
@@ -386,17 +386,16 @@ namespace evdedex.ViewModels
                             // Adding 100000 to NextOtpOffset puts the code between 200000 and
                             // 999999, so it is always six digits.
                             int otpn = 100000 + NextOtpOffset();
-                            string otpn1 = "Your OTP for EvdeDex App is " + otpn + ". Valid for 08 minutes.";
-                            var mobnum = Settings.MobNo;
+                            string otpMessage = "Your OTP for EvdeDex App is " + otpn + ". Valid for 08 minutes.";
 
                             MessageMobile = "Please wait...";
 
                             // The code is stored before the text goes out. The save commands later
-                            // pass the typed code to GetCheckSaveAsync and need "OK" back. savOtp
-                            // itself is not inspected.
-                            string savOtp = await _otpservice.GetSaveOtpAsync(otpn);
+                            // pass the typed code to GetCheckSaveAsync and need "OK" back. The
+                            // store's own reply is not inspected.
+                            await _otpservice.GetSaveOtpAsync(otpn);
 
-                            string otpsent = await _otpservice.GetSendOtpAsync(mobnum, otpn1);
+                            string otpsent = await _otpservice.GetSendOtpAsync(Settings.MobNo, otpMessage);
 
                             delayTask dt_ = new delayTask();
                             await dt_.delayTaskTest();
@@ -481,7 +480,7 @@ namespace evdedex.ViewModels
                             Random r = new Random();
                             // grivID is random. Next(100000, 900000) gives 100000 to 899999, and
                             // adding 100000 makes it 200000 to 999999.
-                            int otpn = 100000 + r.Next(100000, 900000);
+                            int grivId = 100000 + r.Next(100000, 900000);
 
                             // A direct post with a blank reason is skipped, which leaves savegriv
                             // empty.
@@ -491,7 +490,7 @@ namespace evdedex.ViewModels
 
                                 SaveGrivDirect gd = new SaveGrivDirect()
                                 {
-                                    grivID = otpn.ToString(),
+                                    grivID = grivId.ToString(),
                                     uidn = Settings.Uidno,
                                     mobileno = Settings.MobNo,
                                     girevance = MessagePass,
@@ -502,7 +501,7 @@ namespace evdedex.ViewModels
                                     catgriv = Catgriv.givcategory
                                 };
 
-                                savegriv = await grivvm.PostGrivSaveDirectAsync(gd);
+                                savegriv = await grivService.PostGrivSaveDirectAsync(gd);
 
                                 Message = "";
 
@@ -516,7 +515,7 @@ namespace evdedex.ViewModels
                             {
                                 SaveGrivDirect gd = new SaveGrivDirect()
                                 {
-                                    grivID = otpn.ToString(),
+                                    grivID = grivId.ToString(),
                                     uidn = Settings.Uidno,
                                     mobileno = Settings.MobNo,
                                     girevance = MessagePass,
@@ -527,7 +526,7 @@ namespace evdedex.ViewModels
                                     catgriv = Catgriv.givcategory
                                 };
 
-                                savegriv = await grivvm.PostGrivSaveDirectAsync(gd);
+                                savegriv = await grivService.PostGrivSaveDirectAsync(gd);
 
                                 Message = "";
 
@@ -590,7 +589,7 @@ namespace evdedex.ViewModels
                                 datesubmit = DateTime.Now
                             };
 
-                            savegriv = await grivvm.PostVigilSaveAsync(vs);
+                            savegriv = await grivService.PostVigilSaveAsync(vs);
 
                             Message = "";
 
@@ -644,21 +643,21 @@ namespace evdedex.ViewModels
                         if (otpch == "OK")
                         {
                             Random r = new Random();
-                            int otpn = 100000 + r.Next(100000, 900000);
+                            int sharasId = 100000 + r.Next(100000, 900000);
 
                             if (!string.IsNullOrEmpty(MessagePass) && !string.IsNullOrWhiteSpace(MessagePass))
                             {
 
                                 WmenHaras ww = new WmenHaras()
                                 {
-                                    sharasID = otpn.ToString(),
+                                    sharasID = sharasId.ToString(),
                                     uidn = Settings.Uidno,
                                     sharasgriv = MessagePass ,
                                     datesave = DateTime.Now,
                                     inouts = "IN"
                                 };
 
-                                savegriv = await grivvm.PostWomenSaveAsync(ww);
+                                savegriv = await grivService.PostWomenSaveAsync(ww);
 
                                 Message = "";
 
@@ -704,14 +703,13 @@ namespace evdedex.ViewModels
                             ShowHideOverlay = true;
 
                             int otpn = 100000 + NextOtpOffset();
-                            string otpn1 = "Your OTP for EvdeDex App is " + otpn + ". Valid for 08 minutes.";
-                            var mobnum = Settings.MobNo;
+                            string otpMessage = "Your OTP for EvdeDex App is " + otpn + ". Valid for 08 minutes.";
 
                             MessageMobile = "Please wait...";
 
-                            var savOtp = await _otpservice.GetSaveOtpAsync(otpn);
+                            await _otpservice.GetSaveOtpAsync(otpn);
 
-                            string otpsent = await _otpservice.GetSendOtpAsync(mobnum, otpn1);
+                            string otpsent = await _otpservice.GetSendOtpAsync(Settings.MobNo, otpMessage);
 
                             delayTask dt_ = new delayTask();
                             await dt_.delayTaskTest();

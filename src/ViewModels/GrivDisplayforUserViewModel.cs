@@ -16,7 +16,7 @@ namespace evdedex.ViewModels
     /// </summary>
     public class GrivDisplayforUserViewModel : INotifyPropertyChanged
     {
-        GrivService grivvm = new GrivService();
+        GrivService grivService = new GrivService();
 
         private List<GrivDetails> _grivDetailslist;
 
@@ -146,7 +146,7 @@ namespace evdedex.ViewModels
                         delayTask dt = new delayTask();
                         await dt.delayTaskTest();
 
-                        GrivDetailslist = await grivvm.GetOwnGrivAsync();
+                        GrivDetailslist = await grivService.GetOwnGrivAsync();
                         // EnableDisable2 is forced false so that, after a non-null load, only
                         // EnableDisable is true.
                         EnableDisable2 = false;
@@ -188,7 +188,7 @@ namespace evdedex.ViewModels
                         delayTask dt = new delayTask();
                         await dt.delayTaskTest();
 
-                        WomenDetailslist = await grivvm.GetOwnWomenHarasAsync();
+                        WomenDetailslist = await grivService.GetOwnWomenHarasAsync();
 
                         // EnableDisable was cleared above, so only EnableDisable2 is true after a
                         // non-null load.
@@ -225,7 +225,7 @@ namespace evdedex.ViewModels
                         delayTask dt = new delayTask();
                         await dt.delayTaskTest();
 
-                        NotiList = await grivvm.GetNotificationAsync();
+                        NotiList = await grivService.GetNotificationAsync();
 
                         Message = "Details of Circulars / Notificatons :";
 

@@ -13,7 +13,7 @@ namespace evdedex.ViewModels
     /// </summary>
     public class InboxViewModel : INotifyPropertyChanged
     {
-        readonly VigilanceService servicevv = new VigilanceService();
+        readonly VigilanceService vigilanceService = new VigilanceService();
         private List<InboxMsg> _inboxMsg;
         private string _message;
 
@@ -24,7 +24,7 @@ namespace evdedex.ViewModels
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     Message = "Please Wait...";
-                    InboxMsg = await servicevv.GetInboxMsgAsync();
+                    InboxMsg = await vigilanceService.GetInboxMsgAsync();
                     Message = InboxMsg == null ? "No Message found." : "";
                 }
             });

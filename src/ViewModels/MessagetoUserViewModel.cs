@@ -18,7 +18,7 @@ namespace evdedex.ViewModels
 
         string _messagepass;
         bool _hidesubmit;
-        readonly VigilanceService servicevv = new VigilanceService();
+        readonly VigilanceService vigilanceService = new VigilanceService();
         string _message;
         bool _enabledis;
         string _uidnoformsg;
@@ -174,7 +174,7 @@ namespace evdedex.ViewModels
                                 datesave = DateTime.Now,
                                 linkurl = URLink
                             };
-                            savegriv = await servicevv.PostMessageSaveonlyAsync(messageuseronly);
+                            savegriv = await vigilanceService.PostMessageSaveonlyAsync(messageuseronly);
                             Message = "";
                         }
                         if (TrueFalseS1.Equals(true))
@@ -187,7 +187,7 @@ namespace evdedex.ViewModels
                                 forall = "yes",
                                 linkurl = URLink
                             };
-                            savegriv = await servicevv.PostMessageSaveAsync(messageforservice);
+                            savegriv = await vigilanceService.PostMessageSaveAsync(messageforservice);
                             Message = "";
                         }
                         if (savegriv == "OK")

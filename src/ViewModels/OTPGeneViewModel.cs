@@ -18,7 +18,7 @@ namespace evdedex.ViewModels
         public string mm { get; set; }
         public string yyyy { get; set; }
         private string _otpgen;
-        readonly OTPGenService _Generateopt = new OTPGenService();
+        readonly OTPGenService _generateOtp = new OTPGenService();
 
 
 
@@ -68,7 +68,7 @@ namespace evdedex.ViewModels
                         // example, "5", "3", "1990" becomes "5/3/1990".
                         string dob = dd + "/" + mm + "/" + yyyy;
                         EnableDisable = false;
-                        OTPGenera = await _Generateopt.GetOTPGenerAsync(MobileNo, dob);
+                        OTPGenera = await _generateOtp.GetOTPGenerAsync(MobileNo, dob);
                         delayTask _delayTask = new delayTask();
                         // The delay runs after the reply has arrived, so the result appears only
                         // when it ends.

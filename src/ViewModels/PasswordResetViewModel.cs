@@ -21,8 +21,8 @@ namespace evdedex.ViewModels
         string _capchaTxtview;
         string _message;
 
-        List<Pwmodel> _passwordmo;
-        Pwmodel _passworrr;
+        List<Pwmodel> _passwords;
+        Pwmodel _password;
 
         #endregion fields
 
@@ -80,9 +80,7 @@ namespace evdedex.ViewModels
                 return new Command(async () =>
                 {
 
-                    var capchagenarator = new CapchaService();
-                    var capc = capchagenarator.FillCapctha();
-                    CapchaTxtview = capc;
+                    CapchaTxtview = new CapchaService().FillCapctha();
                     var delaytask = new delayTask();
 
                     await delaytask.delayTaskTest();
@@ -95,9 +93,7 @@ namespace evdedex.ViewModels
         {
             var delaytask = new delayTask();
             await delaytask.delayTaskTest();
-            var capchagenarator = new CapchaService();
-            var capc = capchagenarator.FillCapctha();
-            CapchaTxtview = capc;
+            CapchaTxtview = new CapchaService().FillCapctha();
         }
         public string UIDNOuser { get; set; }
         public string MobileNo { get; set; }
@@ -108,11 +104,11 @@ namespace evdedex.ViewModels
         {
             get
             {
-                return _passwordmo;
+                return _passwords;
             }
             set
             {
-                _passwordmo = value;
+                _passwords = value;
                 OnPropertyChanged("PasswordModel");
             }
         }
@@ -120,11 +116,11 @@ namespace evdedex.ViewModels
         {
             get
             {
-                return _passworrr;
+                return _password;
             }
             set
             {
-                _passworrr = value;
+                _password = value;
                 OnPropertyChanged("Passwordrr");
             }
         }
@@ -151,8 +147,8 @@ namespace evdedex.ViewModels
                         await delaytask.delayTaskTest();
                         if (PasswordModel != null)
                         {
-                            string msgrr1 = "Your password for EvdeDex App is: " + PasswordModel[0].passo;
-                            await _otpservice.GetSendOtpAsync(PasswordModel[0].mobno, msgrr1);
+                            string passwordMessage = "Your password for EvdeDex App is: " + PasswordModel[0].passo;
+                            await _otpservice.GetSendOtpAsync(PasswordModel[0].mobno, passwordMessage);
                             Message = "Password Sent to your Registered Mobile No.";
                         }
                         else

@@ -17,7 +17,7 @@ namespace evdedex.ViewModels
     /// </summary>
     public class SuggestionViewModel : INotifyPropertyChanged
     {
-        readonly GrivService grivvm = new GrivService();
+        readonly GrivService grivService = new GrivService();
         private List<SuggsTopic> _topics;
         private SuggsTopic _topic;
         private string _message;
@@ -28,7 +28,7 @@ namespace evdedex.ViewModels
             {
                 if (CrossConnectivity.Current.IsConnected)
                 {
-                    SuggsTopics = await grivvm.GetSuggsTopicAsync();
+                    SuggsTopics = await grivService.GetSuggsTopicAsync();
                 }
             });
         }
@@ -79,7 +79,7 @@ namespace evdedex.ViewModels
                     if (CrossConnectivity.Current.IsConnected)
                     {
                         Message = "Please wait...";
-                        var save = await grivvm.PostSuggsSaveAsync(new SuggsSave
+                        var save = await grivService.PostSuggsSaveAsync(new SuggsSave
                         {
                             uidno = Settings.Uidno,
                             suggestiontxt = SuggestionText,

@@ -201,7 +201,6 @@ namespace evdedex.ViewModels
                 {
                     if (CrossConnectivity.Current.IsConnected)
                     {
-                        // OTP INTEGRATION
                         int small;
                         using (var rng = System.Security.Cryptography.RandomNumberGenerator.Create())
                         {
@@ -210,13 +209,12 @@ namespace evdedex.ViewModels
                             small = 100000 + (int)(BitConverter.ToUInt32(bytes, 0) % 800000);
                         }
                         int number = 100000 + small; //Generates number in range 200000-999999;
-                        string otpn1 = "Your OTP for EvdeDex App is " + number + ". Valid for 08 minutes.";
-                        string mobnum = Settings.MobNo;
+                        string otpMessage = "Your OTP for EvdeDex App is " + number + ". Valid for 08 minutes.";
                         Message = "Please wait...";
                         EnableDisable = false;
-                        var val1 = await tfrservice.GetSaveOtpAsync(number);
-                        var val3 = await tfrservice.GetSendOtpAsync(mobnum, otpn1);
-                        if (val3 == "OTPOK")
+                        await tfrservice.GetSaveOtpAsync(number);
+                        var otpsent = await tfrservice.GetSendOtpAsync(Settings.MobNo, otpMessage);
+                        if (otpsent == "OTPOK")
                         {
                             EnableDisable = false;
                             EnableDisableOTP = false;
@@ -224,7 +222,7 @@ namespace evdedex.ViewModels
                             EnableDisableFinalSubmission = true;
                             Message = "OTP sent Successfully to your Registered Mobile";
                         }
-                        if (val3 == null)
+                        if (otpsent == null)
                         {
                             EnableDisable = false;
                             EnableDisableOTP = false;
@@ -249,9 +247,9 @@ namespace evdedex.ViewModels
                     {
                         Message = "Please wait...";
                         EnableDisable = false;
-                        var val2 = await tfrservice.GetCheckSaveAsync(otpverify);                    
+                        var otpch = await tfrservice.GetCheckSaveAsync(otpverify);                    
                         string res = "";
-                        if (val2 == "OK")
+                        if (otpch == "OK")
                         {
                             TransferSave save = new TransferSave()
                             {
@@ -263,8 +261,7 @@ namespace evdedex.ViewModels
                                 remarks = Treason,
                                 datesav = DateTime.Today.Date,
                             };
-                            var val4 = await tfrservice.PostTransSaveAsync(save);
-                            res = val4;
+                            res = await tfrservice.PostTransSaveAsync(save);
                         }
                         if (res == "OK")
                         {
@@ -296,13 +293,13 @@ namespace evdedex.ViewModels
                     {
                         EnableDisableOTP = true;
                         EnableDisableOTPFinal = false;
-                        await bar();
+                        await PauseAsync();
                     }
                 }
                 );
             }
         }
-        private async Task bar()
+        private async Task PauseAsync()
         {
             await Task.Delay(1000);
         }

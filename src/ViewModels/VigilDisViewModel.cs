@@ -177,8 +177,7 @@ namespace evdedex.ViewModels
                         {
                             Message = "Please wait...";
                             EnableDisableSave = false;
-                            var savegriv = "";
-                            var exmannreply = new VigilReply
+                            var vigilreply = new VigilReply
                             {
                                 toid = UidNoVigil,
                                 fmid = Settings.Uidno,
@@ -186,8 +185,7 @@ namespace evdedex.ViewModels
                                 datesave = DateTime.Now,
                                 flag = "VigilReply"
                             };
-                            var svegrivex = await vigilance_.PostVigilReplySaveAsync(exmannreply);
-                            savegriv = svegrivex;
+                            var savegriv = await vigilance_.PostVigilReplySaveAsync(vigilreply);
                             Message = "";
                             if (savegriv == "OK")
                             {
