@@ -11,7 +11,7 @@ namespace evdedex.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ForwardGrievance : ContentPage
     {
-       GrivForwardViewModel griivvm;
+       GrivForwardViewModel forwardvm;
        public ForwardGrievance(string grivsenderid, string grivId)
         {
             InitializeComponent();
@@ -19,10 +19,10 @@ namespace evdedex.Views
             grievanceID.Text = grivId;
             // The view model is created before its GrivUserID and GrivId are assigned, so it
             // receives them after construction.
-            BindingContext = griivvm = new GrivForwardViewModel();
+            BindingContext = forwardvm = new GrivForwardViewModel();
             overlay.IsVisible= false;
-            griivvm.GrivUserID = grivsenderid;
-            griivvm.GrivId = grivId;
+            forwardvm.GrivUserID = grivsenderid;
+            forwardvm.GrivId = grivId;
 
 
         }

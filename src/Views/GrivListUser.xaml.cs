@@ -11,11 +11,11 @@ namespace evdedex.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class GrivListUser : ContentPage
     {
-        GrivViewModel griivvm;
+        GrivViewModel grivvm;
         public GrivListUser()
         {
             InitializeComponent();
-            BindingContext = griivvm = new GrivViewModel();
+            BindingContext = grivvm = new GrivViewModel();
         }
 
 

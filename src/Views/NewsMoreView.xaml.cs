@@ -21,13 +21,13 @@ namespace evdedex.Views
         /// </summary>
         private void OnItemSelected(object sender, SelectedItemChangedEventArgs args)
         {
-            var newout = args.SelectedItem as NewsMore;
+            var news = args.SelectedItem as NewsMore;
             // A null or non-NewsMore selection, such as after a clear, is ignored.
-            if (newout == null)
+            if (news == null)
                 return;
             // new Uri throws if link1 is null or not an absolute URI. Device.OpenUri hands the
             // address to the system browser rather than showing it inside the app.
-            Device.OpenUri(new Uri(newout.link1));
+            Device.OpenUri(new Uri(news.link1));
 
 
         }

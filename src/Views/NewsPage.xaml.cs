@@ -20,27 +20,27 @@ namespace evdedex.Views
         }
         public async void GetNews()
         {
-            HttpClient clint = new HttpClient();
+            HttpClient client = new HttpClient();
             try
             {
-                string abc = await clint.GetStringAsync("http://app-portal.example/api/newsmore");
+                string json = await client.GetStringAsync("http://app-portal.example/api/newsmore");
                 // The response must be a JSON array; each element maps onto News by property name.
-                List<News> titles = JsonConvert.DeserializeObject<List<News>>(abc);
+                List<News> titles = JsonConvert.DeserializeObject<List<News>>(json);
                 EvdedexNews.ItemsSource = titles;
             }
             catch (Exception)
             {
                 await DisplayAlert("Alert", "News could not be loaded, please try again later.", "OK");
             }
-            clint.Dispose();
+            client.Dispose();
         }
         async void GetOneNews()
         {
-            HttpClient clint = new HttpClient();
+            HttpClient client = new HttpClient();
             try
             {
-                string abc = await clint.GetStringAsync("http://app-portal.example/api/newstop");
-                List<NewsOne> titles = JsonConvert.DeserializeObject<List<NewsOne>>(abc);
+                string json = await client.GetStringAsync("http://app-portal.example/api/newstop");
+                List<NewsOne> titles = JsonConvert.DeserializeObject<List<NewsOne>>(json);
                 // The whole list becomes the layout's binding context, not a single item.
                 ssout.BindingContext = titles;
             }
@@ -48,7 +48,7 @@ namespace evdedex.Views
             {
                 await DisplayAlert("Alert", "News could not be loaded, please try again later.", "OK");
             }
-            clint.Dispose();
+            client.Dispose();
         }
     }
 }
